@@ -12,7 +12,7 @@ public static class Host
         var player = new GameObject("Player");
         player.AddComponent<Rigidbody>();
         var controller = player.AddComponent<PlayerController>();
-        (controller.speed, controller.rotationSpeed) = (5, 3);
+        (controller.speed, controller.rotationSpeed) = (5, 150);
         new GameObject("Camera").AddComponent<CameraController>().player = player;
         new GameObject("Game").AddComponent<GameController>().trees = new Trees { tree = new GameObject("Tree"), n = trees, range = 20 };
         Send("Start");
@@ -23,7 +23,7 @@ public static class Host
         (Input.keys, Input.mouseX, Input.mouseY) = (keys, mouseX, mouseY);
         Send("Update");
         foreach (var o in GameObject.scene)
-            o.transform.position += (o.GetComponent<Rigidbody>()?.velocity ?? new Vector3()) * 0.02f;
+            o.transform.position += (o.GetComponent<Rigidbody>()?.velocity ?? new Vector3()) * Time.deltaTime;
     }
 
     // The scripts' private Start or Update, called as Unity calls it.

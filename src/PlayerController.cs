@@ -24,7 +24,8 @@ public class PlayerController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        // Cleared each frame so keys set the velocity instead of adding to it.
+        // Cleared each frame, all but the fall, so keys set the velocity instead of adding to it.
+        float fall = rb.velocity.y;
         rb.velocity = new Vector3(0, 0, 0);
         if (Input.GetKey("w"))
         {
@@ -46,16 +47,16 @@ public class PlayerController : MonoBehaviour
         // Normalizing keeps diagonals at the same speed. With no key held the vector stays zero.
         rb.velocity = rb.velocity.normalized * speed;
 
-        rb.velocity = Quaternion.Euler(0, transform.eulerAngles.y - 90, 0) * rb.velocity;
+        rb.velocity = Quaternion.Euler(0, transform.eulerAngles.y - 90, 0) * rb.velocity + new Vector3(0, fall, 0);
 
         if (Input.GetKey("a"))
         {
-            // qt holds the yaw. Each frame a key is held turns it by rotationSpeed degrees.
-            qt *= Quaternion.Euler(new Vector3(0, -1, 0) * rotationSpeed);
+            // qt holds the yaw. A key held turns it by rotationSpeed degrees a second.
+            qt *= Quaternion.Euler(new Vector3(0, -1, 0) * rotationSpeed * Time.deltaTime);
         }
         if (Input.GetKey("d"))
         {
-            qt *= Quaternion.Euler(new Vector3(0, 1, 0) * rotationSpeed);
+            qt *= Quaternion.Euler(new Vector3(0, 1, 0) * rotationSpeed * Time.deltaTime);
         }
         rb.rotation = qt;
         

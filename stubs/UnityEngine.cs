@@ -78,7 +78,6 @@ public struct Vector3
 
     public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
 
-    // A zero vector stays zero.
     public Vector3 normalized => x == 0 && y == 0 && z == 0 ? this : this * (1 / Mathf.Sqrt(x * x + y * y + z * z));
 
     public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
@@ -134,6 +133,11 @@ public static class Input
     public static float mouseX, mouseY;
     public static bool GetKey(string name) => keys.Contains(name);
     public static float GetAxis(string axisName) => axisName == "Mouse X" ? mouseX : mouseY;
+}
+
+public static class Time
+{
+    public static float deltaTime = 0.02f;
 }
 
 public static class Cursor

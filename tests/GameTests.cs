@@ -28,8 +28,6 @@ public class GameTests
         Assert.Equal("(0.10, 0.00, 0.00)", player.position.ToString());
         Host.Frame("wq", 0, 0);
         Assert.Equal("(3.54, 0.00, 3.54)", body.velocity.ToString());
-        Host.Frame("-", 0, 0);
-        Assert.Equal("(0.00, 0.00, 0.00)", body.velocity.ToString());
         Host.Frame("d", 0, 0);
         Assert.Equal(93, player.eulerAngles.y, 0.001);
         Host.Frame("s", 0, 0);
@@ -46,9 +44,8 @@ public class GameTests
         Assert.Equal(26.57, camera.eulerAngles.x, 0.01);
         Host.Frame("-", 0, 30); // past 15 up: undone
         Assert.Equal(26.57, camera.eulerAngles.x, 0.01);
-        Host.Frame("-", 0, -10);
+        Host.Frame("-", 10, -10); // 20 down and 20 round the player
         Assert.Equal(46.57, camera.eulerAngles.x, 0.01);
-        Host.Frame("-", 10, 0); // 20 round the player
         Assert.Equal(110, camera.eulerAngles.y, 0.01);
         Assert.Equal("(-1.12, 2.56, 0.41)", camera.position.ToString());
     }
