@@ -62,9 +62,5 @@ public class CameraController : MonoBehaviour
             transform.position = eye + player.transform.position;
             transform.rotation = Quaternion.LookRotation(at);   
         }
-
-        return;
-    
-       
     }
 }
